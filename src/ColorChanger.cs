@@ -1,0 +1,191 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Every child is a particle that cycles its hue, grows and falls, and returns to the upper half
+/// once below -7. The effect also spins the first child of "frog".
+/// </summary>
+public class ColorChanger : MonoBehaviour {
+	public Vector3 gravity = new Vector3( 0f, 50f, 0f );
+	public Vector3 maxSpeed = new Vector3( 0f, -60f, 0f );
+	public float xRange = 9f;
+	
+	private class Particle{
+		public GameObject gameObject;
+		public Vector3 velocity;
+		public Vector3 rotation;
+		public float xColor;
+		public float scale;
+	}
+	
+	private List<Particle> children;
+	
+	private Vector3 screenVector;
+	
+	private GameObject goldenshield;
+	
+	private float shieldRotation;
+	
+	void Awake(){
+		Init();
+	}
+	
+	public void Init(){
+		// Needs an object named "frog" with at least one child.
+		goldenshield	= GameObject.Find("frog").transform.GetChild(0).gameObject;
+		screenVector 	= Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
+		children 		= new List<Particle>();
+		
+		// i holds the child count, read once before the loop.
+		for (int i = transform.childCount, index = 0; index < i; ++index) {
+			float x 	= Random.Range(-xRange, xRange);
+			float rcolor = Random.Range( 0f, 1f );
+			
+			children.Add(new Particle {
+				gameObject = transform.GetChild(index).gameObject,
+				velocity   = new Vector3(x, Random.Range(0f, 10f), 0f),
+				rotation   = new Vector3(0, 0, Mathf.Sign(x) * 520f),
+				scale      = 1.5f,
+				xColor     = rcolor
+			});
+			
+			( (SpriteRenderer) transform.GetChild(index).GetComponent<Renderer>() ).color = HSVToRGB( rcolor, 1f, 1f ) ;
+			
+			transform.GetChild(index).gameObject.transform.position = new Vector3(
+				Random.Range(-screenVector.x, screenVector.x),
+				Random.Range(-screenVector.y, screenVector.y),
+				transform.position.z
+				);
+		}
+	}
+	
+	/// <summary>
+	/// H, S and V run from 0 to 1. The sector is floor(H*6)+1, so H in [0,1) uses cases 1 to 6 and
+	/// H = 1 uses case 7, which is red again. Any H outside [-1/6, 1] gives black. For example, H =
+	/// 0.5 with S = V = 1 hits case 4 and gives cyan (0,1,1).
+	/// </summary>
+	public static Color HSVToRGB( float H, float S, float V ) 
+	{
+		if ( S == 0f ) 
+		{
+			return new Color( V, V, V );
+		}
+		if ( V == 0f ) 
+		{
+			return Color.black;
+		}
+		Color white = Color.black;
+		float num = H * 6f;
+		int num2 = Mathf.FloorToInt( num );
+		float num3 = num - (float)num2;
+		float num4 = V * ( 1f - S );
+		float num5 = V * ( 1f - S * num3 );
+		float num6 = V * ( 1f - S * ( 1f - num3 ) );
+		switch ( num2 + 1 ) 
+		{
+		case 0:
+			white.r = V;
+			white.g = num4;
+			white.b = num5;
+			break;
+		case 1:
+			white.r = V;
+			white.g = num6;
+			white.b = num4;
+			break;
+		case 2:
+			white.r = num5;
+			white.g = V;
+			white.b = num4;
+			break;
+		case 3:
+			white.r = num4;
+			white.g = V;
+			white.b = num6;
+			break;
+		case 4:
+			white.r = num4;
+			white.g = num5;
+			white.b = V;
+			break;
+		case 5:
+			white.r = num6;
+			white.g = num4;
+			white.b = V;
+			break;
+		case 6:
+			white.r = V;
+			white.g = num4;
+			white.b = num5;
+			break;
+		case 7:
+			white.r = V;
+			white.g = num6;
+			white.b = num4;
+			break;
+		}
+		white.r = Mathf.Clamp( white.r, 0f, 1f );
+		white.g = Mathf.Clamp( white.g, 0f, 1f );
+		white.b = Mathf.Clamp( white.b, 0f, 1f );
+		return white;
+	}
+	
+	void Start () {
+		shieldRotation = 0f;
+	}
+	
+	void Update () {
+		if( LevelSelector.LevelFreeze )
+		{
+			return;	
+		}
+		
+		// Hue and scale step per frame, not by deltaTime, so they are skipped while paused.
+		if( Time.timeScale <= 0 )
+			return;
+
+		shieldRotation += 0.5f;
+		
+		goldenshield.transform.Rotate(0, 0, Time.deltaTime * 1000f);
+		
+		foreach (var c in children) {
+			float x = c.velocity.x;
+			
+			// At 60 fps the hue wraps about every 21 frames, which is roughly 0.35 s.
+			c.xColor    += 0.05f;
+			c.scale		+= 0.02f;
+
+			if( c.xColor > 1f )
+				c.xColor = 0f;
+
+			c.gameObject.GetComponent<SpriteRenderer>().color = HSVToRGB(c.xColor, 1f, 1f);
+			
+			float y = c.velocity.y;
+			// Gravity stops once the velocity reaches maxSpeed.y, which caps the falling speed.
+			if (y > maxSpeed.y) {
+				y -= gravity.y * Time.deltaTime;
+			}
+			
+			c.velocity   = new Vector3(x, y, 0f);
+			
+			c.gameObject.transform.localScale = new Vector3(c.scale, c.scale);
+			
+			c.gameObject.transform.position += c.velocity * Time.deltaTime;
+			c.gameObject.transform.Rotate(c.rotation * Time.deltaTime);
+			
+			// A respawned particle restarts at scale 1 in the upper half of the screen. Init
+			// starts particles at 1.5.
+			if(c.gameObject.transform.position.y < -7f){
+				c.gameObject.transform.position 	= new Vector3(
+																  Random.Range(-screenVector.x, screenVector.x),
+																  Random.Range(1f, screenVector.y),
+																  transform.position.z
+																  );
+				
+				c.velocity 		= new Vector3(Random.Range(-xRange, xRange), Random.Range(0f, 10f), 0f);
+				c.scale			= 1f;
+				c.gameObject.transform.localScale	= new Vector3( 1f, 1f );
+			}
+		}
+	}
+}
