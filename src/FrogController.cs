@@ -17,6 +17,7 @@ public class FrogController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		LevelSelector.FrogIsAlive = true;
 		// Defaults to "Left". With "None" the stick is never read, so h and v stay zero.
 		string playerControl = PlayerPrefs.HasKey("Joystick") ? PlayerPrefs.GetString("Joystick") : "Left";
 
@@ -41,6 +42,7 @@ public class FrogController : MonoBehaviour {
 	}
 
 	public void FrogDie(){
+		LevelSelector.FrogIsAlive = false;
 		// Needs at least nine children. Children 1 to 8 become loose physics pieces, each pushed
 		// right with an even chance of an upward or downward push.
 		for ( int i = 1; i <= 8; i++ ) {

@@ -104,6 +104,7 @@ public class LevelSelector : MonoBehaviour {
 	    WarmupWait = true;
         LevelWarmupWait = true;
 		LevelFreeze = false;
+		ScoreCounter.GodMode = false;
 
 		// One entry per stage in play order: entry n is stage n. Time is the stage length in
 		// minutes. Each Vector2 is a minimum and maximum pair for spawn interval or speed.
@@ -1698,8 +1699,7 @@ public class LevelSelector : MonoBehaviour {
 		// Level.Time is in minutes; for example 2.9 gives 174 seconds.
 		currentLevelTimeout = l.Time * 60;
 
-		// Clears any speed multiplier left from the previous stage. It has no effect if GodMode is
-		// still set.
+		// Clears any speed multiplier left from the previous stage.
 		Factor(1f, false);
 		
 		sSky.startColor = l.SkyColor1;
@@ -1918,11 +1918,10 @@ public class LevelSelector : MonoBehaviour {
     public void Factor(float value, bool set, bool special)
     {
 		if (ScoreCounter.GodMode) return;
-		// Overrides the 15 second default for this bonus only; the two-argument overload resets
-		// BonusTimeout to 15 on every later call, so this value has to be assigned before that
-		// call and not after it.
-		BonusTimeout = 20.79f;
 		Factor(value, set);
+		// Overrides the 15 second default for this bonus only; it is assigned after the call
+		// above because the two-argument overload resets BonusTimeout to 15.
+		BonusTimeout = 20.79f;
 		mainCamera.GetComponent<MusicBox> ().ChangeMusic(2);
 		// From here until the timeout in FixedUpdate, both Factor overloads return immediately, so
 		// no other speed change can override the bonus factor.

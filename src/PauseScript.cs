@@ -22,6 +22,13 @@ public class PauseScript : MonoBehaviour
         restartlevel = transform.FindChild("restartlevel").gameObject;
     }
 
+    void OnEnable()
+    {
+        Time.timeScale = 0f;
+        AudioListener.pause = true;
+        levelCanvas.SetActive(false);
+    }
+
     void Buttons(bool active)
     {
         breload.SetActive(active);

@@ -56,6 +56,7 @@ public class ScoreCounter : MonoBehaviour
         levelSelector = GameObject.Find("Levels");
         LevFailedAdLoaded = false;
         playtime = Time.fixedTime;
+        Lives = (Life - 1) / 100 + 1;
     }
 
     public static void Add(int points)
