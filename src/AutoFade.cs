@@ -8,7 +8,7 @@ using UnityEngine;
 public class AutoFade : MonoBehaviour {
 	public Color color;
 
-	// Not null while a fade runs.
+	// Not null while a fade runs; the fader is destroyed when it ends.
 	private static AutoFade instance;
 
 	public static void LoadLevel( int level, float fadeOutTime, float fadeInTime, Color color ){
@@ -36,7 +36,6 @@ public class AutoFade : MonoBehaviour {
 		}
 		color.a = 0;
 
-		instance = null;
 		Destroy( gameObject );
 	}
 }

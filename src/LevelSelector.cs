@@ -1856,9 +1856,9 @@ public class LevelSelector : MonoBehaviour {
 				LevelComplete.GetComponent<Animator>().SetTrigger("1star");
 			}
 
-			// Unlocks the next stage by giving it status 0; the last stage has no successor, so
-			// the guard keeps the index in range.
-			if (NextLevel < MaxLevels){
+			// Unlocks the next stage by giving it status 0, unless it is open already, so that its
+			// stars stay; the last stage has no successor, so the guard keeps the index in range.
+			if (NextLevel < MaxLevels && LevelSelect.GetLevelStatus(NextLevel + 1) < 0){
 				LevelSelect.SetLevelStatus(NextLevel + 1, 0);
 			}
 

@@ -50,16 +50,18 @@ public class LevelSelectSpec
 		Assert.Equal("3star", Play.Get<Animator>("LevelComplete").lastTrigger);
 		Assert.Equal(3, LevelSelect.GetLevelStatus(1));
 		Assert.Equal(0, LevelSelect.GetLevelStatus(2));
+		LevelSelect.SetLevelStatus(2, 2); // as a finish of level 2 would
 		Restart(p);
 		ScoreCounter.LifeTake(200);
 		p.Wait(121);
 		Assert.Equal("1star", Play.Get<Animator>("LevelComplete").lastTrigger);
 		Assert.Equal(3, LevelSelect.GetLevelStatus(1));
+		Assert.Equal(2, LevelSelect.GetLevelStatus(2));
 		p.Click("pause");
 		p.Tap("bmenu");
 		p.Wait(1);
 		Assert.Equal("1 ***", Label("1"));
-		Assert.Equal("2", Label("2"));
+		Assert.Equal("2 **", Label("2"));
 		p.Tap("2");
 		p.Wait(1);
 		Assert.Equal("Level 2", Label("LevelText"));
