@@ -43,7 +43,6 @@ namespace GooglePlayGames
 
 		/// <summary>Not the plugin's: what was reported, by achievement id (percent, or steps for incremental ones).</summary>
 		public readonly Dictionary<string, double> Progress = new Dictionary<string, double>();
-		public bool authenticated { get; private set; }
 
 		public static PlayGamesPlatform Activate() { Social.Active = Instance; return Instance; }
 
@@ -51,7 +50,6 @@ namespace GooglePlayGames
 
 		public void Authenticate(Action<bool> callback)
 		{
-			authenticated = true;
 			Host.Notice(null, "signed in as the local player");
 			callback(true);
 		}
