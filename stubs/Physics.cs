@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's 2D physics: bodies move under gravity and forces on the fixed steps,
-// trigger overlaps of boxes are reported once, and a point raycast finds a collider. No solid response.
+// trigger overlaps of boxes are reported once, a body's solid collider is pushed out of a solid collider that
+// has no body (the walls), and a point raycast finds a collider.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -78,13 +79,16 @@ namespace UnityEngine
 
 		internal static void Simulate()
 		{
+			List<Collider2D> all = Colliders();
 			foreach (Rigidbody2D b in Scene.Active().SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList())
 			{
 				b.velocity += new Vector2(0, -9.81f * b.gravityScale * Time.FixedStep);
 				b.transform.position += (Vector3)(b.velocity * Time.FixedStep);
 				b.transform.Rotate(0, 0, b.spin * Time.FixedStep);
+				foreach (Collider2D c in all.Where(c => !c.isTrigger && c.body == b))
+					foreach (Collider2D wall in all.Where(w => !w.isTrigger && w.body == null && c.Contains(w.transform.position, w.extents)))
+						PushOut(b, c, wall);
 			}
-			List<Collider2D> all = Colliders();
 			touching.RemoveWhere(p => !p.Item1.live || !p.Item2.live);
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
@@ -97,6 +101,24 @@ namespace UnityEngine
 					Tell(a, ra, b);
 					Tell(b, rb, a);
 				}
+		}
+
+		/// <summary>Moves the body out of the wall along the axis of the smaller overlap and stops it on that axis.</summary>
+		static void PushOut(Rigidbody2D body, Collider2D c, Collider2D wall)
+		{
+			Vector3 d = c.transform.position - wall.transform.position;
+			Vector2 e = c.extents + wall.extents;
+			float x = e.x - System.Math.Abs(d.x), y = e.y - System.Math.Abs(d.y);
+			if (x < y)
+			{
+				body.transform.position += new Vector3(d.x < 0 ? -x : x, 0, 0);
+				body.velocity.x = 0;
+			}
+			else
+			{
+				body.transform.position += new Vector3(0, d.y < 0 ? -y : y, 0);
+				body.velocity.y = 0;
+			}
 		}
 
 		static void Tell(Collider2D c, Rigidbody2D body, Collider2D other)

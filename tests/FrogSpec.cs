@@ -34,6 +34,15 @@ public class FrogSpec
 		Assert.Equal(5.4f, frog.velocity.x, 3);
 		Assert.Equal(-9f, frog.velocity.y, 3);
 		Assert.Equal(-16.2f, frog.transform.rotation.eulerAngles.z, 2);
+		// Held hard into a corner, the walls keep the frog in the view (18 by 10 at 1280x720).
+		p.Stick(1, 1);
+		p.Wait(3);
+		Assert.InRange(frog.transform.position.x, 8f, 8.9f);
+		Assert.InRange(frog.transform.position.y, 4f, 5f);
+		p.Stick(-1, -1);
+		p.Wait(3);
+		Assert.InRange(frog.transform.position.x, -8.9f, -8f);
+		Assert.InRange(frog.transform.position.y, -5f, -4f);
 		p.Release();
 		Assert.Equal(Vector2.zero, stick.position);
 	}

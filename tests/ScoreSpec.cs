@@ -44,6 +44,8 @@ public class ScoreSpec
 		Assert.Null(GameObject.Find("frog"));
 		p.Wait(0.2f);
 		Assert.Equal("Frog", GameObject.Find("frog").transform.parent.name);
+		p.Wait(4); // the remains pass the trigger wall and end past x = -22
+		Assert.Null(GameObject.Find("deadfrog"));
 	}
 
 	[Fact]
