@@ -80,13 +80,14 @@ namespace UnityEngine
 		internal static void Simulate()
 		{
 			List<Collider2D> all = Colliders();
+			List<Collider2D> walls = all.Where(w => !w.isTrigger && w.body == null).ToList();
 			foreach (Rigidbody2D b in Scene.Active().SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList())
 			{
 				b.velocity += new Vector2(0, -9.81f * b.gravityScale * Time.FixedStep);
 				b.transform.position += (Vector3)(b.velocity * Time.FixedStep);
 				b.transform.Rotate(0, 0, b.spin * Time.FixedStep);
-				foreach (Collider2D c in all.Where(c => !c.isTrigger && c.body == b))
-					foreach (Collider2D wall in all.Where(w => !w.isTrigger && w.body == null && c.Contains(w.transform.position, w.extents)))
+				foreach (Collider2D c in all.Where(s => !s.isTrigger && s.body == b))
+					foreach (Collider2D wall in walls.Where(w => c.Contains(w.transform.position, w.extents)))
 						PushOut(b, c, wall);
 			}
 			touching.RemoveWhere(p => !p.Item1.live || !p.Item2.live);

@@ -34,7 +34,7 @@ public class FrogSpec
 		Assert.Equal(5.4f, frog.velocity.x, 3);
 		Assert.Equal(-9f, frog.velocity.y, 3);
 		Assert.Equal(-16.2f, frog.transform.rotation.eulerAngles.z, 2);
-		// Held hard into a corner, the walls keep the frog in the view (18 by 10 at 1280x720).
+		// Held hard into a corner, the walls keep the frog in the view (17.8 by 10 at 1280x720).
 		p.Stick(1, 1);
 		p.Wait(3);
 		Assert.InRange(frog.transform.position.x, 8f, 8.9f);
