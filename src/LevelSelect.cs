@@ -37,7 +37,7 @@ public class LevelSelect : MonoBehaviour
         {
             if (Input.GetTouch(i).phase == TouchPhase.Began)
             {
-                Vector2 pos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+                Vector2 pos = Input.GetTouch(i).position;
                 RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(pos), Vector2.zero);
                 int level;
                 // Level buttons are the objects named by a number. Locked levels ignore taps.

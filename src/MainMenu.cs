@@ -62,9 +62,9 @@ public class MainMenu : MonoBehaviour
             {
                 if (Input.GetTouch(i).phase == TouchPhase.Began)
                 {
-                    // The point comes from Input.mousePosition, not from touch i. A ray with zero
-                    // direction returns only the collider under that point.
-                    Vector2 pos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+                    // The point is that of touch i. A ray with zero direction returns only the
+                    // collider under that point.
+                    Vector2 pos = Input.GetTouch(i).position;
                     RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(pos), Vector2.zero);
                     if (hit)
                         if (!bPlay && !bSettings)

@@ -43,7 +43,7 @@ public class PauseScript : MonoBehaviour
         {
             if (Input.GetTouch(i).phase == TouchPhase.Began)
             {
-                Vector2 pos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+                Vector2 pos = Input.GetTouch(i).position;
                 RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(pos), Vector2.zero);
                 if (hit)
                 {

@@ -55,7 +55,7 @@ public class Settings : MonoBehaviour
             {
                 if (checkInput)
                 {
-                    Vector2 pos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+                    Vector2 pos = Input.GetTouch(i).position;
                     RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(pos), Vector2.zero);
                     if (hit)
                         if (hit.transform.gameObject.name == "back")

@@ -21,8 +21,6 @@ namespace UnityEngine
 		internal static Touch[] touches = new Touch[0];
 		public static int touchCount { get { return touches.Length; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
-		/// <summary>The first touch's position.</summary>
-		public static Vector3 mousePosition { get { return touches.Length > 0 ? (Vector3)touches[0].position : Vector3.zero; } }
 	}
 
 	public static class PlayerPrefs
