@@ -30,7 +30,7 @@ public class Coin : MonoBehaviour {
 			// Needs at least two children.
 			transform.GetChild( 1 ).gameObject.SetActive(true);
 			Achievements.IncreaseCoin();
-			ScoreCounter.Add( 25 );
+			ScoreCounter.Add( ScoreCounter.Coin );
 
 			killed = true;
 			GetComponent<AudioSource>().Play();	

@@ -1822,7 +1822,7 @@ public class LevelSelector : MonoBehaviour {
 		// loading.
 		if (Time.time - currentLevelLoadTime > currentLevelTimeout && !loading) {
 			LevelFreeze = true;
-			mainCamera.GetComponent<MusicBox>().ChangeMusic(0);
+			mainCamera.GetComponent<MusicBox>().ChangeMusic(MusicBox.VICTORY_THEME);
 			loading = true;
 			LevelComplete.SetActive(true);
 
@@ -1887,7 +1887,7 @@ public class LevelSelector : MonoBehaviour {
 			// the bonus code, no longer find it.
 			frog.name = "deadfrog";
 			frog.GetComponent<FrogController>().FrogDie();
-			mainCamera.GetComponent<MusicBox>().ChangeMusic(1);
+			mainCamera.GetComponent<MusicBox>().ChangeMusic(MusicBox.GAME_OVER);
 			// The failure screen is shown 2 seconds later, after the death and music change have
 			// started.
 			Invoke("ActivateLevelFailed", 2f);
@@ -1922,7 +1922,7 @@ public class LevelSelector : MonoBehaviour {
 		// Overrides the 15 second default for this bonus only; it is assigned after the call
 		// above because the two-argument overload resets BonusTimeout to 15.
 		BonusTimeout = 20.79f;
-		mainCamera.GetComponent<MusicBox> ().ChangeMusic(2);
+		mainCamera.GetComponent<MusicBox> ().ChangeMusic(MusicBox.SPEEDUP);
 		// From here until the timeout in FixedUpdate, both Factor overloads return immediately, so
 		// no other speed change can override the bonus factor.
 		ScoreCounter.GodMode = true;
