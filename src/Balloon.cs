@@ -32,7 +32,7 @@ public class Balloon : MonoBehaviour {
 			// Explosion.Awake has already coloured the particles, so the balloon's colour is
 			// applied again.
 			Explosion e = go.GetComponent<Explosion>();
-			e.color = ( (SpriteRenderer) GetComponent<Renderer>() ).color;
+			e.color = GetComponent<SpriteRenderer>().color;
 			e.UpdateColor();
 
 			Destroy( gameObject );

@@ -36,8 +36,7 @@ public class ColorChanger : MonoBehaviour {
 		screenVector 	= Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0));
 		children 		= new List<Particle>();
 		
-		// i holds the child count, read once before the loop.
-		for (int i = transform.childCount, index = 0; index < i; ++index) {
+		for (int childCount = transform.childCount, index = 0; index < childCount; ++index) {
 			float x 	= Random.Range(-xRange, xRange);
 			float rcolor = Random.Range( 0f, 1f );
 			
@@ -49,7 +48,7 @@ public class ColorChanger : MonoBehaviour {
 				xColor     = rcolor
 			});
 			
-			( (SpriteRenderer) transform.GetChild(index).GetComponent<Renderer>() ).color = HSVToRGB( rcolor, 1f, 1f ) ;
+			transform.GetChild(index).GetComponent<SpriteRenderer>().color = HSVToRGB( rcolor, 1f, 1f ) ;
 			
 			transform.GetChild(index).gameObject.transform.position = new Vector3(
 				Random.Range(-screenVector.x, screenVector.x),
@@ -74,60 +73,60 @@ public class ColorChanger : MonoBehaviour {
 		{
 			return Color.black;
 		}
-		Color white = Color.black;
-		float num = H * 6f;
-		int num2 = Mathf.FloorToInt( num );
-		float num3 = num - (float)num2;
-		float num4 = V * ( 1f - S );
-		float num5 = V * ( 1f - S * num3 );
-		float num6 = V * ( 1f - S * ( 1f - num3 ) );
-		switch ( num2 + 1 ) 
+		Color rgb = Color.black;
+		float h6 = H * 6f;
+		int sector = Mathf.FloorToInt( h6 );
+		float fraction = h6 - sector;
+		float p = V * ( 1f - S );
+		float q = V * ( 1f - S * fraction );
+		float t = V * ( 1f - S * ( 1f - fraction ) );
+		switch ( sector + 1 ) 
 		{
 		case 0:
-			white.r = V;
-			white.g = num4;
-			white.b = num5;
+			rgb.r = V;
+			rgb.g = p;
+			rgb.b = q;
 			break;
 		case 1:
-			white.r = V;
-			white.g = num6;
-			white.b = num4;
+			rgb.r = V;
+			rgb.g = t;
+			rgb.b = p;
 			break;
 		case 2:
-			white.r = num5;
-			white.g = V;
-			white.b = num4;
+			rgb.r = q;
+			rgb.g = V;
+			rgb.b = p;
 			break;
 		case 3:
-			white.r = num4;
-			white.g = V;
-			white.b = num6;
+			rgb.r = p;
+			rgb.g = V;
+			rgb.b = t;
 			break;
 		case 4:
-			white.r = num4;
-			white.g = num5;
-			white.b = V;
+			rgb.r = p;
+			rgb.g = q;
+			rgb.b = V;
 			break;
 		case 5:
-			white.r = num6;
-			white.g = num4;
-			white.b = V;
+			rgb.r = t;
+			rgb.g = p;
+			rgb.b = V;
 			break;
 		case 6:
-			white.r = V;
-			white.g = num4;
-			white.b = num5;
+			rgb.r = V;
+			rgb.g = p;
+			rgb.b = q;
 			break;
 		case 7:
-			white.r = V;
-			white.g = num6;
-			white.b = num4;
+			rgb.r = V;
+			rgb.g = t;
+			rgb.b = p;
 			break;
 		}
-		white.r = Mathf.Clamp( white.r, 0f, 1f );
-		white.g = Mathf.Clamp( white.g, 0f, 1f );
-		white.b = Mathf.Clamp( white.b, 0f, 1f );
-		return white;
+		rgb.r = Mathf.Clamp( rgb.r, 0f, 1f );
+		rgb.g = Mathf.Clamp( rgb.g, 0f, 1f );
+		rgb.b = Mathf.Clamp( rgb.b, 0f, 1f );
+		return rgb;
 	}
 	
 	void Start () {

@@ -25,7 +25,7 @@ public class Explosion : MonoBehaviour {
 		children = new List<Particle>();
 		
 		// Starts at index 1, so the first child is neither moved nor recolored.
-		for (int i = transform.childCount, index = 1; index < i; ++index) 
+		for (int childCount = transform.childCount, index = 1; index < childCount; ++index) 
 		{
 			float x = Random.Range(-xRange, xRange);
 			
@@ -36,7 +36,7 @@ public class Explosion : MonoBehaviour {
 				rotation = new Vector3(0, 0, Mathf.Sign(x) * 520f)
 			});
 			
-			((SpriteRenderer) transform.GetChild(index).GetComponent<Renderer>()).color = color;
+			transform.GetChild(index).GetComponent<SpriteRenderer>().color = color;
 		}
 	}
 	
@@ -48,7 +48,7 @@ public class Explosion : MonoBehaviour {
 	{
 		foreach (Particle c in children) 
 		{
-			((SpriteRenderer) c.gameObject.GetComponent<Renderer>()).color = color;
+			c.gameObject.GetComponent<SpriteRenderer>().color = color;
 		}
 	}
 	

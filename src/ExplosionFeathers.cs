@@ -31,7 +31,7 @@ public class ExplosionFeathers : MonoBehaviour {
 	void Awake(){
 		children = new List<Particle>();
 		
-		for (int i = transform.childCount, index = 0; index < i; ++index) {
+		for (int childCount = transform.childCount, index = 0; index < childCount; ++index) {
 			float r   = Random.Range(0f, explodeRadius);
 			float a   = Random.Range(0f, 2*Mathf.PI);
 
@@ -51,17 +51,17 @@ public class ExplosionFeathers : MonoBehaviour {
 				rotation        = new Vector3(0, 0, Random.Range(-180f, 180f)),
 				rotationSpeed   = 6f,
 				scale			= scale,
-				scaleDir		= Mathf.Sign(scale) > 0 ? true : false,
+				scaleDir		= Mathf.Sign(scale) > 0,
 				scaleSpeed		= Random.Range(0f, 3f)
 			});
 			
-			((SpriteRenderer) transform.GetChild(index).GetComponent<Renderer>()).color = color;
+			transform.GetChild(index).GetComponent<SpriteRenderer>().color = color;
 		}
 	}
 	
 	public void UpdateColor(){
 		foreach (Particle c in children) {
-			((SpriteRenderer) c.gameObject.GetComponent<Renderer>()).color = color;
+			c.gameObject.GetComponent<SpriteRenderer>().color = color;
 		}
 	}
 	
