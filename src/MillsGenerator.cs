@@ -18,13 +18,13 @@ public class MillsGenerator : MonoBehaviour
     /// </summary>
     private void Generate()
     {
-        int randClip = Random.Range(0, mills.Length);
-        GameObject millObject = Instantiate(mills[randClip]);
+        int randMill = Random.Range(0, mills.Length);
+        GameObject millObject = Instantiate(mills[randMill]);
         millObject.transform.SetParent(transform);
         millObject.layer = gameObject.layer;
         millObject.transform.position = new Vector3(screenVector.x + 3.0f, position, transform.position.z);
-        ((Mill)millObject.GetComponent("Mill")).speed = new Vector3(speed, 0, 0);
-        ((Mill)millObject.GetComponent("Mill")).factor = factor;
+        millObject.GetComponent<Mill>().speed = new Vector3(speed, 0, 0);
+        millObject.GetComponent<Mill>().factor = factor;
     }
 
     // Use this for initialization
