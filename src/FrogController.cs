@@ -1,9 +1,6 @@
 using UnityEngine;
 
 public class FrogController : MonoBehaviour {
-	private float move;
-	private float movehor;
-	private float tmove;
 	private Joystick joystick;
 
 	private float h;

@@ -15,7 +15,6 @@ public class Mill : MonoBehaviour
     private GameObject points;
     private bool killed = false;
 
-    private Animator animator;
     // Use this for initialization
     void Start ()
     {
