@@ -8,7 +8,7 @@ public class FrogController : MonoBehaviour {
 
 	public float maxSpeed = 10f;
 
-	private GameObject Left;
+	private GameObject WallLeft;
 	private GameObject Ground;
 	private bool moveLeft = false;
 
@@ -25,7 +25,7 @@ public class FrogController : MonoBehaviour {
 			joystick  = GameObject.Find("Joystick").GetComponent<Joystick>();
 		}
 
-		Left   	  = GameObject.Find("WallLeft");
+		WallLeft  = GameObject.Find("WallLeft");
 		Ground    = GameObject.Find("Ground"); 
 
 		// Top speed rises with level. For example, NextLevel 16 gives 10.
@@ -35,7 +35,7 @@ public class FrogController : MonoBehaviour {
 	
 		// The left wall is solid while the frog lives. FrogDie makes it a trigger so the remains
 		// can pass through it.
-		Left.GetComponent<BoxCollider2D>().isTrigger = false;
+		WallLeft.GetComponent<BoxCollider2D>().isTrigger = false;
 	}
 
 	public void FrogDie(){
@@ -65,7 +65,7 @@ public class FrogController : MonoBehaviour {
 				rb.AddTorque( 10 );
 			}
 		}
-		Left.GetComponent<BoxCollider2D>().isTrigger = true;
+		WallLeft.GetComponent<BoxCollider2D>().isTrigger = true;
 		moveLeft = true;
 		transform.GetChild(1).gameObject.GetComponent<AudioSource>().Play();
 	}

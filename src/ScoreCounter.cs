@@ -74,9 +74,9 @@ public class ScoreCounter : MonoBehaviour
     {
         // Life index: 300→3, 201→3, 200→2. At 0, (0-1)/100 truncates to 0 and yields 1, hence the
         // override.
-        int tmp = (Instance.Life - 1) / 100 + 1;
+        int oldlife = (Instance.Life - 1) / 100 + 1;
         if (Instance.Life <= 0)        
-            tmp = 0;        
+            oldlife = 0;        
 
         if (!GodMode)
             Instance.Life -= amount;      
@@ -87,7 +87,7 @@ public class ScoreCounter : MonoBehaviour
         int newlife = (Instance.Life - 1) / 100 + 1;
         // Dropping into a lower life while some life remains kills this frog and spawns a new one
         // 2 s later. Reaching 0 leaves failure to UpdateLife.
-        if (Instance.Life > 0 && tmp != newlife)
+        if (Instance.Life > 0 && oldlife != newlife)
         {
             GameObject frog = GameObject.Find("frog");
             // Renamed first so that the Find("frog") in CreateNewFroggy does not see the dead one.
