@@ -50,7 +50,7 @@ public class ColorChanger : MonoBehaviour {
 			
 			transform.GetChild(index).GetComponent<SpriteRenderer>().color = HSVToRGB( rcolor, 1f, 1f ) ;
 			
-			transform.GetChild(index).gameObject.transform.position = new Vector3(
+			transform.GetChild(index).position = new Vector3(
 				Random.Range(-screenVector.x, screenVector.x),
 				Random.Range(-screenVector.y, screenVector.y),
 				transform.position.z

@@ -4,6 +4,6 @@ public class DestroySelf : MonoBehaviour {
 	
 	void Remove(){
 		// Destroys the whole object this script is on, not just the component.
-		Destroy( transform.gameObject );
+		Destroy( gameObject );
 	}
 }

@@ -42,8 +42,8 @@ public class ExplosionFeathers : MonoBehaviour {
 			
 			float scale = Random.Range(-1f, 1f);
 		
-			transform.GetChild(index).gameObject.transform.position += new Vector3(x, y, 0f);
-			transform.GetChild(index).gameObject.transform.Rotate(new Vector3(0, 0, Random.Range(-180f, 180f)));
+			transform.GetChild(index).position += new Vector3(x, y, 0f);
+			transform.GetChild(index).Rotate(new Vector3(0, 0, Random.Range(-180f, 180f)));
 
 			children.Add(new Particle {
 				gameObject      = transform.GetChild(index).gameObject,

@@ -66,27 +66,27 @@ public class Mill : MonoBehaviour
                 points.transform.localScale = Vector3.one;
                 points.SetActive(true);
             } 
-            Destroy(transform.gameObject.GetComponent<Rigidbody2D>());
-            Destroy(transform.gameObject.GetComponent<Animator>());
+            Destroy(GetComponent<Rigidbody2D>());
+            Destroy(GetComponent<Animator>());
             for (int i = 0; i < transform.childCount; i++)
             {
                 // Points holders keep their components. Every other child loses its sprite,
                 // animator and colliders.
                 if (transform.GetChild(i).gameObject.name.StartsWith("Points"))
                     continue;
-                Destroy(transform.GetChild(i).transform.gameObject.GetComponent<SpriteRenderer>());
-                Destroy(transform.GetChild(i).transform.gameObject.GetComponent<Animator>());
-                Destroy(transform.GetChild(i).transform.gameObject.GetComponent<BoxCollider2D>());
-                Destroy(transform.GetChild(i).transform.gameObject.GetComponent<CircleCollider2D>());
-                for (int j = 0; j < transform.GetChild(i).transform.childCount; j++)
+                Destroy(transform.GetChild(i).GetComponent<SpriteRenderer>());
+                Destroy(transform.GetChild(i).GetComponent<Animator>());
+                Destroy(transform.GetChild(i).GetComponent<BoxCollider2D>());
+                Destroy(transform.GetChild(i).GetComponent<CircleCollider2D>());
+                for (int j = 0; j < transform.GetChild(i).childCount; j++)
                 {
                     // Grandchildren are the debris. Horizontal force is a random 50–80 times
                     // ground speed and factor, negated: a roll of 60 with speed.x 2 and factor 1
                     // gives -120.
-                    transform.GetChild(i).transform.GetChild(j).gameObject.SetActive(true);
-                    transform.GetChild(i).transform.GetChild(j).gameObject.GetComponent<Rigidbody2D>().AddForce(
+                    transform.GetChild(i).GetChild(j).gameObject.SetActive(true);
+                    transform.GetChild(i).GetChild(j).gameObject.GetComponent<Rigidbody2D>().AddForce(
                         new Vector2(Random.Range(50f, 80f) * Ground.GetComponent<Ground>().speed.x * Ground.GetComponent<Ground>().factor * -1f, 25f));
-                    transform.GetChild(i).transform.GetChild(j).gameObject.GetComponent<Rigidbody2D>().AddTorque(4f);
+                    transform.GetChild(i).GetChild(j).gameObject.GetComponent<Rigidbody2D>().AddTorque(4f);
                 }
             }            
         }

@@ -55,7 +55,7 @@ public class PauseScript : MonoBehaviour
                         Time.timeScale = 1.0f;
                         AudioListener.pause = false;
                         levelCanvas.SetActive(true);
-                        transform.gameObject.SetActive(false);
+                        gameObject.SetActive(false);
                     }
                     else
                         if (hit.transform.gameObject.name == "breload")

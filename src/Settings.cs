@@ -44,7 +44,7 @@ public class Settings : MonoBehaviour
     {
         GetComponent<AudioSource>().Play();
         // Greys the tapped button. Nothing here restores the colour.
-        button.transform.gameObject.GetComponent<SpriteRenderer>().color = new Color(0.9f, 0.9f, 0.9f);
+        button.GetComponent<SpriteRenderer>().color = new Color(0.9f, 0.9f, 0.9f);
     }
 
     void Update()
